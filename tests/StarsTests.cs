@@ -22,4 +22,28 @@ public class StarsTests
 		Host.Run(0.5f);
 		Assert.Equal(0.2f, result.transform.position.y);
 	}
+
+	[Fact]
+	public void NoStarsLeftShowsZeroStarsUntilSetOrReset()
+	{
+		Play.Scene(() =>
+		{
+			Build.Obj("exercices", null, 0, 0, typeof(StarsManager));
+			Build.Obj("Result", null, 0, 5, typeof(tk2dSpriteAnimator), typeof(PlayAnimation));
+		});
+		var stars = Play.Get<StarsManager>("exercices");
+		var anim = Play.Get<tk2dSpriteAnimator>("Result");
+		for (int i = 0; i < 4; i++) stars.decreaseStars();
+		anim.frame = 7;
+		stars.showResults();
+		Assert.Equal(("0Stars", true, 1), (anim.clip, anim.playing, anim.frame));
+		Play.Get<PlayAnimation>("Result").StopAnim();
+		Assert.Equal((false, 0), (anim.playing, anim.frame));
+		stars.setStars(1);
+		stars.showResults();
+		Assert.Equal("1Stars", anim.clip);
+		stars.resetStars();
+		stars.showResults();
+		Assert.Equal("3Stars", anim.clip);
+	}
 }
