@@ -598,7 +598,7 @@ public class Draw : MonoBehaviour {
 		matrixOfCurrentScene[6, 6] = 1;
 		matrixOfCurrentScene[6, 8] = 1;
 		matrixOfCurrentScene[7, 1] = 1;
-		matrixOfCurrentScene[6, 2] = 1;
+		matrixOfCurrentScene[7, 2] = 1;
 		matrixOfCurrentScene[6, 3] = 1;
 		matrixOfCurrentScene[7, 4] = 1;
 		matrixOfCurrentScene[7, 5] = 1;
@@ -775,7 +775,7 @@ public class Draw : MonoBehaviour {
 	void initMatrix18 () {
 		toCheck = true;
 		matrixOfCurrentScene[4, 4] = 1;
-		matrixTotalHits1Stars = 1;
+		matrixTotalHits1Stars = matrixTotalHits2Stars = matrixTotalHits3Stars = 1;
 	}
 
 	void initMatrix19() {
@@ -784,7 +784,7 @@ public class Draw : MonoBehaviour {
 		matrixOfCurrentScene[1, 4] = 1;
 		matrixOfCurrentScene[1, 5] = 1;
 		matrixOfCurrentScene[2, 4] = 1;
-		matrixOfCurrentScene[4, 5] = 1;
+		matrixOfCurrentScene[2, 5] = 1;
 		matrixOfCurrentScene[2, 6] = 1;
 		matrixOfCurrentScene[2, 7] = 1;
 		matrixOfCurrentScene[3, 2] = 1;
