@@ -35,11 +35,12 @@ public class FindFigure : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The order is reshuffled on every call, but currentIndex is not reset here, so
-	/// setCurrentIndex must set it.
+	/// The order is reshuffled on every call and the first sound, at index 0, is played.
 	/// </summary>
 	public void PlayFirstSound(){
 		shuffleSound();
+		// The arrows call this before ResetGames sets the index, so it starts from the first sound here.
+		currentIndex = 0;
 		currentSound = sounds[currentIndex];
 		RecordAndPlaySounds.ClipToPlay = (AudioClip)Resources.Load (currentSound);
 		RecordAndPlaySounds.PlayClip();
