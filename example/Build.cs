@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -92,4 +93,25 @@ public static class Build
 	}
 
 	public static void Click(this GameObject go) { go.GetComponent<tk2dUIItem>().Click(); }
+
+	/// <summary>The centre of cell "rc" (row, column) of the 10 by 10 grid that Draw lays over the screen.</summary>
+	public static Vector2 Cell(string rc)
+	{
+		return new Vector2(Screen.width * (0.095f + 0.09f * (rc[1] - '0')), Screen.height * (0.8175f - 0.065f * (rc[0] - '0')));
+	}
+
+	/// <summary>A stroke, a frame a point: pressed on the first of the cells, moved over the others, released.</summary>
+	public static void Trace(string cells, bool touch = false)
+	{
+		var at = cells.Split(' ').Select(Cell).ToList();
+		for (int i = 0; i <= at.Count; i++)
+		{
+			var p = at[Math.Min(i, at.Count - 1)];
+			if (touch) Input.Touch(p, i == 0 ? TouchPhase.Began : i < at.Count ? TouchPhase.Moved : TouchPhase.Ended);
+			else if (i == 0) Input.Press(p);
+			else if (i < at.Count) Input.Move(p);
+			else Input.Release(p);
+			Host.Frame();
+		}
+	}
 }

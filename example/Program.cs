@@ -45,17 +45,7 @@ Host.Run(1);
 
 Step("Right arrow: exercise 4, a stroke over every cell of the figure");
 Arrow("Right");
-int[,] figure = { { 1, 3 }, { 1, 4 }, { 1, 5 }, { 2, 4 }, { 2, 5 }, { 2, 6 }, { 2, 7 }, { 3, 2 }, { 3, 3 }, { 3, 4 }, { 4, 3 }, { 4, 4 },
-	{ 4, 5 }, { 5, 4 }, { 5, 5 }, { 6, 2 }, { 6, 4 }, { 6, 6 }, { 7, 3 }, { 7, 4 }, { 7, 5 }, { 8, 3 } };
-for (int i = 0; i < figure.GetLength(0); i++)
-{
-	// The centre of a cell of the 10 by 10 grid that Draw lays over the game area.
-	var cell = new Vector2(Screen.width * (0.05f + 0.09f * figure[i, 1] + 0.045f), Screen.height * (0.85f - 0.065f * figure[i, 0] - 0.0325f));
-	if (i == 0) Input.Press(cell); else Input.Move(cell);
-	Host.Frame();
-}
-Input.Release(Input.mousePosition);
-Host.Frame();
+Build.Trace("13 14 15 24 25 26 27 32 33 34 43 44 45 54 55 62 64 66 73 74 75 83");
 Console.WriteLine("   lines on screen: " + Vectrosity.VectorLine.lines.Count + ", " + Vectrosity.VectorLine.lines.Sum(l => l.points2.Count) + " points");
 Host.Run(1);
 

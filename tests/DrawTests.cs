@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using static Build;
 using Vectrosity;
 using Xunit;
 
@@ -9,32 +10,13 @@ public class DrawTests
 	{
 		Play.Scene(() =>
 		{
-			Build.Obj("exercices", null, 0, 0, typeof(StarsManager));
-			Build.Obj("Result", null, 0, 5, typeof(tk2dSpriteAnimator), typeof(PlayAnimation), typeof(ResetPosition));
-			Build.Obj("sounds", null, 0, 0, typeof(AudioSource), typeof(RecordAndPlaySounds));
+			Play.Stage();
 			Build.Obj("tk2dCamera", null, 0, 0, typeof(Draw)).Set<Draw>(d => d.matrixNumber = n);
 		});
 		return Play.Get<Draw>("tk2dCamera");
 	}
 
 	static string Stars { get { return Play.Get<tk2dSpriteAnimator>("Result").clip; } }
-
-	static Vector2 Cell(string rc) { return new Vector2(95 + 90 * (rc[1] - '0'), 654 - 52 * (rc[0] - '0')); }
-
-	// Presses on the first cell "rc", moves over the others and releases; with touch, as the first finger.
-	static void Trace(string cells, bool touch = false)
-	{
-		var at = cells.Split(' ').Select(Cell).ToList();
-		for (int i = 0; i <= at.Count; i++)
-		{
-			var p = at[System.Math.Min(i, at.Count - 1)];
-			if (touch) Input.Touch(p, i == 0 ? TouchPhase.Began : i < at.Count ? TouchPhase.Moved : TouchPhase.Ended);
-			else if (i == 0) Input.Press(p);
-			else if (i < at.Count) Input.Move(p);
-			else Input.Release(p);
-			Host.Frame();
-		}
-	}
 
 	[Fact]
 	public void StrokesInTheAreaScoreTheFigureAndAwardStarsByItsThresholds()

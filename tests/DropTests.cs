@@ -47,9 +47,7 @@ public class DropTests
 		GameObject p1 = null, p2 = null, s1 = null, s2 = null, stray = null;
 		Play.Scene(() =>
 		{
-			Build.Obj("exercices", null, 0, 0, typeof(StarsManager));
-			Build.Obj("Result", null, 0, 5, typeof(tk2dSpriteAnimator), typeof(PlayAnimation), typeof(ResetPosition));
-			Build.Obj("sounds", null, 0, 0, typeof(AudioSource), typeof(RecordAndPlaySounds));
+			Play.Stage();
 			var ex = Build.Obj("exercice1", null, 0, 0);
 			var zone = Build.Drops(ex, "Joaninha", 2);
 			var dropZone = ex.transform.FindChild("DropZone").gameObject;

@@ -16,6 +16,14 @@ static class Play
 		Host.Frame();
 	}
 
+	/// <summary>What the stars, the result and the sounds need: exercices, Result and sounds.</summary>
+	public static void Stage()
+	{
+		Build.Obj("exercices", null, 0, 0, typeof(StarsManager));
+		Build.Obj("Result", null, 0, 5, typeof(tk2dSpriteAnimator), typeof(PlayAnimation), typeof(ResetPosition));
+		Build.Obj("sounds", null, 0, 0, typeof(AudioSource), typeof(RecordAndPlaySounds));
+	}
+
 	/// <summary>The clip the game's sound source was last given.</summary>
 	public static string Heard { get { return GameObject.Find("sounds").GetComponent<AudioSource>().clip?.name; } }
 

@@ -45,29 +45,17 @@ public class ResetTests
 		Assert.True(Result.playing);
 	}
 
-	static void Trace(string cells)
-	{
-		for (int k = 0; k < cells.Length; k += 2)
-		{
-			var at = new Vector2(95 + 90 * (cells[k + 1] - '0'), 654 - 52 * (cells[k] - '0'));
-			if (k == 0) Input.Press(at); else Input.Move(at);
-			Host.Frame();
-		}
-		Input.Release(Input.mousePosition);
-		Host.Frame();
-	}
-
 	[Fact]
 	public void Level3DeletesTheStrokeAndReloadsTheFigure()
 	{
 		Play.Scene(Levels.L3);
-		const string three = "242526364645445455566676858483";
-		Trace(three);
+		const string three = "24 25 26 36 46 45 44 54 55 56 66 76 85 84 83";
+		Build.Trace(three);
 		Assert.Equal(("3Stars", true), (Result.clip, Result.playing));
 		int lines = VectorLine.lines.Count;
 		Reset(1);
 		Assert.Equal((lines - 1, 4, false), (VectorLine.lines.Count, Play.Get<Draw>("tk2dCamera").matrixNumber, Result.playing));
-		Trace(three);
+		Build.Trace(three);
 		Assert.True(Result.playing);
 	}
 

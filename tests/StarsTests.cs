@@ -6,11 +6,7 @@ public class StarsTests
 	[Fact]
 	public void ResultShowsTheStarsLeftAndSlidesIn()
 	{
-		Play.Scene(() =>
-		{
-			Build.Obj("exercices", null, 0, 0, typeof(StarsManager));
-			Build.Obj("Result", null, 0, 5, typeof(tk2dSpriteAnimator), typeof(PlayAnimation), typeof(ResetPosition));
-		});
+		Play.Scene(Play.Stage);
 		var stars = Play.Get<StarsManager>("exercices");
 		stars.decreaseStars();
 		stars.showResults();
@@ -26,11 +22,7 @@ public class StarsTests
 	[Fact]
 	public void NoStarsLeftShowsZeroStarsUntilSetOrReset()
 	{
-		Play.Scene(() =>
-		{
-			Build.Obj("exercices", null, 0, 0, typeof(StarsManager));
-			Build.Obj("Result", null, 0, 5, typeof(tk2dSpriteAnimator), typeof(PlayAnimation));
-		});
+		Play.Scene(Play.Stage);
 		var stars = Play.Get<StarsManager>("exercices");
 		var anim = Play.Get<tk2dSpriteAnimator>("Result");
 		for (int i = 0; i < 4; i++) stars.decreaseStars();
