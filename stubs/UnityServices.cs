@@ -10,8 +10,8 @@ using System.Linq;
 namespace UnityEngine
 {
 	public enum KeyCode { None, Escape }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-	public enum UserAuthorization { WebCam = 1, Microphone = 2 }
+	public enum TouchPhase { Began, Moved, Ended }
+	public enum UserAuthorization { Microphone = 2 }
 
 	public struct Touch
 	{

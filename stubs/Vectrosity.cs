@@ -5,8 +5,8 @@ using UnityEngine;
 
 namespace Vectrosity
 {
-	public enum LineType { Continuous, Discrete }
-	public enum Joins { Fill, Weld, None }
+	public enum LineType { Continuous }
+	public enum Joins { Fill, Weld }
 
 	public class VectorLine
 	{
@@ -15,24 +15,19 @@ namespace Vectrosity
 		public string name;
 		public List<Vector2> points2;
 		public float lineWidth;
-		public LineType lineType;
-		public Joins joins;
 		public Color color = Color.white;
 		public int endPointsUpdate;
-		/// <summary>How many points the last Draw showed.</summary>
-		public int drawnPoints;
 
 		public VectorLine(string name, List<Vector2> points, object material, float width, LineType lineType, Joins joins)
 		{
 			this.name = name;
 			points2 = points;
 			lineWidth = width;
-			this.lineType = lineType;
-			this.joins = joins;
 			lines.Add(this);
 		}
 
-		public void Draw() { drawnPoints = points2.Count; }
+		/// <summary>Nothing is rendered here: a line shows its points2 as they are.</summary>
+		public void Draw() { }
 
 		public static void Destroy(List<VectorLine> toDestroy)
 		{
