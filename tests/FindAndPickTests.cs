@@ -1,11 +1,10 @@
 using System;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class FindAndPickTests
 {
-	static GameObject In(string exercise, string name) { return GameObject.Find(exercise).transform.FindChild(name).gameObject; }
-
 	static void Arrow(string name)
 	{
 		GameObject.Find(name).Click();

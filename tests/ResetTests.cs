@@ -2,11 +2,10 @@ using System.Linq;
 using UnityEngine;
 using Vectrosity;
 using Xunit;
+using static Play;
 
 public class ResetTests
 {
-	static tk2dSpriteAnimator Result { get { return Play.Get<tk2dSpriteAnimator>("Result"); } }
-	static string Sprite(string name) { return Play.Get<tk2dSprite>(name).spriteName; }
 	static void Reset(int n) { GameObject.Find("exercices").SendMessage("resetExercices", n); }
 
 	[Fact]

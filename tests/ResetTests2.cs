@@ -2,15 +2,10 @@ using System.Linq;
 using UnityEngine;
 using Vectrosity;
 using Xunit;
+using static Play;
 
 public class ResetTests2
 {
-	static tk2dSpriteAnimator Result { get { return Play.Get<tk2dSpriteAnimator>("Result"); } }
-
-	static GameObject Child(string parent, string name) { return GameObject.Find(parent).transform.FindChild(name).gameObject; }
-
-	static string Sprite(string name) { return Play.Get<tk2dSprite>(name).spriteName; }
-
 	static void Drag(string piece, string shadow) { Build.Drag(GameObject.Find(piece), GameObject.Find(shadow)); }
 
 	/// <summary>Result was shown a second ago; the reset stops it and puts it back.</summary>
@@ -43,7 +38,7 @@ public class ResetTests2
 		Drag("BlockU", "blockUShadow");
 		Assert.Equal("3Stars", Result.clip);
 		// a right pick in exercise 3, which the repeated reset of exercise 1 leaves pulsing
-		var a = Child("exercice3", "A");
+		var a = In("exercice3", "A");
 		a.Click();
 		Host.Run(1);
 		GameObject.Find("exercices").Click();
@@ -58,12 +53,12 @@ public class ResetTests2
 	public void NSFirstClickResetsAllFourSoPicksAndDropsCountAgain()
 	{
 		Play.Scene(Levels2.NS);
-		GameObject one = Child("exercice3", "1"), two = Child("exercice3", "2");
+		GameObject one = In("exercice3", "1"), two = In("exercice3", "2");
 		Drag("Block1", "blockAShadow");
 		one.Click();
 		Host.Run(0.2f);
 		Assert.NotEqual(1f, one.transform.localScale.x);
-		Child("exercice3", "5").Click();
+		In("exercice3", "5").Click();
 		two.Click();
 		Assert.Equal("2Stars", Result.clip);
 		Host.Run(1);
@@ -125,7 +120,7 @@ public class ResetTests2
 	public void OResetsEachDropExerciseOnItsOwn()
 	{
 		Play.Scene(Levels2.O);
-		var ex3 = Child("exercice3", "droppableZone").GetComponent<ManageEqualDrops>();
+		var ex3 = In("exercice3", "droppableZone").GetComponent<ManageEqualDrops>();
 		Drag("Ovelha", "ovelhaSombra");
 		Drag("cabecaOvelha", "sombraPeca1");
 		Assert.True(ex3.drop1);
@@ -149,7 +144,7 @@ public class ResetTests2
 	public void UResetRestoresBothBearsAndTheirCount()
 	{
 		Play.Scene(Levels2.U);
-		GameObject bear1 = Child("Animal1", "Urso"), bear3 = Child("exercice3", "Urso");
+		GameObject bear1 = In("Animal1", "Urso"), bear3 = In("exercice3", "Urso");
 		Build.Drag(bear1, GameObject.Find("ursoSombra1"));
 		Build.Drag(bear3, GameObject.Find("sombraUrso"));
 		Assert.True(Result.playing);
@@ -160,7 +155,7 @@ public class ResetTests2
 		Assert.Equal("UrsoSombra", Sprite("ursoSombra1"));
 		Build.Drag(bear1, GameObject.Find("ursoSombra1"));
 		Assert.False(Result.playing);
-		Build.Drag(Child("Animal2", "Urso"), GameObject.Find("ursoSombra2"));
+		Build.Drag(In("Animal2", "Urso"), GameObject.Find("ursoSombra2"));
 		Assert.True(Result.playing);
 	}
 }
