@@ -94,6 +94,19 @@ public static class Build
 
 	public static void Click(this GameObject go) { go.GetComponent<tk2dUIItem>().Click(); }
 
+	/// <summary>An arrow clicked, and frames for its slide.</summary>
+	public static void Arrow(string name)
+	{
+		GameObject.Find(name).Click();
+		Host.Run(0.1f);
+	}
+
+	/// <summary>The clip the game's sound source was last given.</summary>
+	public static string Heard { get { return GameObject.Find("sounds").GetComponent<AudioSource>().clip?.name; } }
+
+	/// <summary>A direct child of the named object, such as a figure of exercice2.</summary>
+	public static GameObject In(string parent, string name) { return GameObject.Find(parent).transform.FindChild(name).gameObject; }
+
 	/// <summary>The centre of cell "rc" (row, column) of the 10 by 10 grid that Draw lays over the screen.</summary>
 	public static Vector2 Cell(string rc)
 	{

@@ -32,19 +32,19 @@ Build.Drag(GameObject.Find("BlockA"), GameObject.Find("blockAShadow"));
 Build.Drag(GameObject.Find("BlockE"), GameObject.Find("blockIShadow"));
 
 Step("Right arrow: exercise 2, find each figure by its sound");
-Arrow("Right");
+Build.Arrow("Right");
 for (int i = 0; i < 5; i++)
-	GameObject.Find("exercice2").transform.FindChild(Heard()).gameObject.Click();
+	Build.In("exercice2", Build.Heard).Click();
 Host.Run(1);
 
 Step("Right arrow: exercise 3, a wrong pick (E), then the right ones (A, O)");
-Arrow("Right");
+Build.Arrow("Right");
 foreach (string name in new[] { "E", "A", "O" })
-	GameObject.Find("exercice3").transform.FindChild(name).gameObject.Click();
+	Build.In("exercice3", name).Click();
 Host.Run(1);
 
 Step("Right arrow: exercise 4, a stroke over every cell of the figure");
-Arrow("Right");
+Build.Arrow("Right");
 Build.Trace("13 14 15 24 25 26 27 32 33 34 43 44 45 54 55 62 64 66 73 74 75 83");
 Console.WriteLine("   lines on screen: " + Vectrosity.VectorLine.lines.Count + ", " + Vectrosity.VectorLine.lines.Sum(l => l.points2.Count) + " points");
 Host.Run(1);
@@ -60,8 +60,6 @@ return Application.quit ? 0 : 1;
 
 static void Step(string text) { Console.WriteLine("* " + text); }
 
-static string Heard() { return GameObject.Find("sounds").GetComponent<AudioSource>().clip.name; }
-
 // Unity's mouse messages to a menu item: pressed at the centre, released at the given place.
 static void Tap(GameObject item, Vector2 releasedAt)
 {
@@ -70,10 +68,4 @@ static void Tap(GameObject item, Vector2 releasedAt)
 	Input.Move(releasedAt);
 	item.SendMessage("OnMouseUp");
 	Host.Frame();
-}
-
-static void Arrow(string name)
-{
-	GameObject.Find(name).Click();
-	Host.Run(0.1f);
 }

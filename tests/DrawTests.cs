@@ -41,10 +41,10 @@ public class DrawTests
 		var line = VectorLine.lines.Last();
 		Assert.Equal(new[] { Cell("52"), Cell("62"), Cell("72") }, line.points2);
 		Assert.Equal(Color.red, line.color);
-		Assert.Null(Play.Heard);
+		Assert.Null(Build.Heard);
 		Assert.Null(Stars);
 		Trace("73");
-		Assert.Equal("Success", Play.Heard);
+		Assert.Equal("Success", Build.Heard);
 		Assert.Equal("1Stars", Stars);
 		draw.setMatrixNumber(2);
 		Trace("52 62 72 73 74");

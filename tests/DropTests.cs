@@ -24,7 +24,7 @@ public class DropTests
 		Assert.Equal(-3f, a.transform.localPosition.z);
 		Assert.Equal(-1f, GameObject.Find("BlockE").transform.localPosition.z);
 		Build.Drag(a, GameObject.Find("blockEShadow"));
-		Assert.Equal("Fail", Play.Heard);
+		Assert.Equal("Fail", Build.Heard);
 		Assert.Equal(new Vector3(-3, -2, 0), a.transform.localPosition);
 		Assert.Equal(new Vector3(1, 1, 1), a.transform.localScale);
 		Assert.Equal("Block2EShadow", Play.Get<tk2dSprite>("blockEShadow").spriteName);
@@ -34,7 +34,7 @@ public class DropTests
 			var shadow = GameObject.Find("block" + v + "Shadow");
 			Assert.Empty(shown);
 			Build.Drag(piece, shadow);
-			Assert.Equal("Success", Play.Heard);
+			Assert.Equal("Success", Build.Heard);
 			Assert.False(piece.activeSelf);
 			Assert.Equal("Block" + v, shadow.GetComponent<tk2dSprite>().spriteName);
 		}
@@ -67,20 +67,20 @@ public class DropTests
 		Console.SetOut(console);
 		Assert.Contains("enter trigger" + Environment.NewLine + "exit trigger", output.ToString());
 		p1.GetComponent<tk2dUIItem>().Release();
-		Assert.Equal("Fail", Play.Heard);
+		Assert.Equal("Fail", Build.Heard);
 		Build.Drag(p1, s1);
-		Assert.Equal("Success", Play.Heard);
+		Assert.Equal("Success", Build.Heard);
 		Assert.False(p1.activeSelf);
 		Assert.Equal("Joaninha", s1.GetComponent<tk2dSprite>().spriteName);
 		Build.Drag(p2, s1);
-		Assert.Equal("Fail", Play.Heard);
+		Assert.Equal("Fail", Build.Heard);
 		Assert.Equal(new Vector3(3, -2, 0), p2.transform.localPosition);
 		s2.SendMessage("OnTriggerEnter", stray.GetComponent<Collider>());
 		Build.Drag(p2, s2);
-		Assert.Equal("Fail", Play.Heard);
+		Assert.Equal("Fail", Build.Heard);
 		Assert.Empty(shown);
 		Build.Drag(p2, s2);
-		Assert.Equal("Success", Play.Heard);
+		Assert.Equal("Success", Build.Heard);
 		Assert.Equal(new[] { "Result plays 0Stars" }, shown);
 	}
 }

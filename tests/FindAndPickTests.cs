@@ -1,43 +1,37 @@
 using System;
 using UnityEngine;
 using Xunit;
-using static Play;
+using static Build;
 
 public class FindAndPickTests
 {
-	static void Arrow(string name)
-	{
-		GameObject.Find(name).Click();
-		Host.Run(0.1f);
-	}
-
 	[Fact]
 	public void FindFigureEndsAfterFiveRightOnesAndAgainAfterComingBack()
 	{
 		Play.Scene(Scenes.LS, "LS");
 		var result = Play.Get<tk2dSpriteAnimator>("Result");
 		Arrow("Right");
-		string first = Play.Heard;
+		string first = Build.Heard;
 		In("exercice2", first == "A" ? "E" : "A").Click();
-		Assert.Equal("Fail", Play.Heard);
+		Assert.Equal("Fail", Build.Heard);
 		var figure = In("exercice2", first);
 		figure.Click();
-		Assert.NotEqual(first, Play.Heard);
+		Assert.NotEqual(first, Build.Heard);
 		Host.Frame();
 		Assert.Equal(1.003f, figure.transform.localScale.x, 4);
 		float max = 0;
 		for (int i = 0; i < 99; i++, max = Math.Max(max, figure.transform.localScale.x)) Host.Frame();
 		Assert.Equal(1.15f, max, 2);
 		Assert.Equal(1f, figure.transform.localScale.x, 2);
-		for (int i = 0; i < 4; i++) In("exercice2", Play.Heard).Click();
-		Assert.Equal("Success", Play.Heard);
+		for (int i = 0; i < 4; i++) In("exercice2", Build.Heard).Click();
+		Assert.Equal("Success", Build.Heard);
 		Assert.Equal("2Stars", result.clip);
 		Arrow("Right");
 		Arrow("Left");
 		Assert.Equal(1f, figure.transform.localScale.x);
 		Assert.False(result.playing);
-		for (int i = 0; i < 5; i++) In("exercice2", Play.Heard).Click();
-		Assert.Equal("Success", Play.Heard);
+		for (int i = 0; i < 5; i++) In("exercice2", Build.Heard).Click();
+		Assert.Equal("Success", Build.Heard);
 		Assert.Equal("3Stars", result.clip);
 		Assert.True(result.playing);
 	}
@@ -50,15 +44,15 @@ public class FindAndPickTests
 		var a = In("exercice3", "A");
 		a.Click();
 		a.Click();
-		Assert.Equal("Success", Play.Heard);
+		Assert.Equal("Success", Build.Heard);
 		Host.Frame();
 		Assert.Equal(1.003f, a.transform.localScale.x, 4);
 		In("exercice3", "E").Click();
 		In("exercice3", "E").Click();
-		Assert.Equal("Fail", Play.Heard);
+		Assert.Equal("Fail", Build.Heard);
 		Assert.False(result.playing);
 		In("exercice3", "O").Click();
-		Assert.Equal("Success", Play.Heard);
+		Assert.Equal("Success", Build.Heard);
 		Assert.Equal("1Stars", result.clip);
 		Assert.True(result.playing);
 	}

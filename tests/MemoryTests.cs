@@ -21,7 +21,7 @@ public class MemoryTests
 		Assert.Equal(("p1", "p2"), (Shown(0), Shown(2)));
 		cards[4].Click();
 		Host.Run(0.15f);
-		Assert.Equal("Fail", Play.Heard);
+		Assert.Equal("Fail", Build.Heard);
 		Host.Run(0.4f);
 		Assert.Equal(("back", "back", "back"), (Shown(0), Shown(2), Shown(4)));
 		for (int i = 0; i < 8; i += 2)
@@ -29,7 +29,7 @@ public class MemoryTests
 			cards[i].Click();
 			cards[i + 1].Click();
 			Host.Run(0.6f);
-			Assert.Equal("Success", Play.Heard);
+			Assert.Equal("Success", Build.Heard);
 			Assert.False(cards[i].activeSelf || cards[i + 1].activeSelf);
 			Assert.Equal(i == 6, Play.Get<tk2dSpriteAnimator>("Result").playing);
 		}

@@ -24,15 +24,9 @@ static class Play
 		Build.Obj("sounds", null, 0, 0, typeof(AudioSource), typeof(RecordAndPlaySounds));
 	}
 
-	/// <summary>The clip the game's sound source was last given.</summary>
-	public static string Heard { get { return GameObject.Find("sounds").GetComponent<AudioSource>().clip?.name; } }
-
 	public static T Get<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
 
 	public static tk2dSpriteAnimator Result { get { return Get<tk2dSpriteAnimator>("Result"); } }
 
 	public static string Sprite(string name) { return Get<tk2dSprite>(name).spriteName; }
-
-	/// <summary>A direct child of the named object, such as a figure of exercice2.</summary>
-	public static GameObject In(string parent, string name) { return GameObject.Find(parent).transform.FindChild(name).gameObject; }
 }

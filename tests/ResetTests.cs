@@ -123,13 +123,13 @@ public class ResetTests
 	public void ArrowsWalkLevel1BothWaysWithClipsResetsAndDrawing()
 	{
 		Play.Scene(Levels.L1);
-		Assert.Equal("1.1", Play.Heard);
+		Assert.Equal("1.1", Build.Heard);
 		var draw = Play.Get<Draw>("tk2dCamera");
 		foreach (var (arrow, n) in new[] { ("Right", 2), ("Right", 3), ("Right", 4), ("Right", 1), ("Left", 4), ("Left", 3), ("Left", 2), ("Left", 1) })
 		{
 			GameObject.Find(arrow).Click();
 			Host.Run(0.1f);
-			Assert.Equal(("1." + n, 8f - 8 * n, n < 3), (Play.Heard, GameObject.Find("exercices").transform.position.x, draw.enabled));
+			Assert.Equal(("1." + n, 8f - 8 * n, n < 3), (Build.Heard, GameObject.Find("exercices").transform.position.x, draw.enabled));
 			if (n < 3) Assert.Equal(n, draw.matrixNumber);
 		}
 	}

@@ -3,6 +3,7 @@ using UnityEngine;
 using Vectrosity;
 using Xunit;
 using static Play;
+using static Build;
 
 public class ResetTests2
 {
@@ -82,7 +83,7 @@ public class ResetTests2
 		GameObject.Find("card1").Click();
 		GameObject.Find("card3").Click();
 		Host.Run(1);
-		Assert.Equal("Fail", Play.Heard);
+		Assert.Equal("Fail", Build.Heard);
 		GameObject.Find("card1").Click();
 		GameObject.Find("card2").Click();
 		Host.Run(1);

@@ -18,13 +18,13 @@ public class SoundTests
 		var mouth = Play.Get<tk2dSpriteAnimator>("mouth");
 		word.GetComponent<tk2dUIItem>().Press();
 		Assert.Equal(new Vector3(1.1f, 1.1f, 1), word.transform.localScale);
-		Assert.Equal(("A", "Talk", true), (Play.Heard, mouth.clip, mouth.playing));
+		Assert.Equal(("A", "Talk", true), (Build.Heard, mouth.clip, mouth.playing));
 		word.GetComponent<tk2dUIItem>().Release();
 		Assert.Equal((new Vector3(1, 1, 1), false), (word.transform.localScale, mouth.playing));
 		var plain = GameObject.Find("plain");
 		plain.GetComponent<tk2dUIItem>().Press();
 		Assert.Equal(new Vector3(2.5f, 2.5f, 1), plain.transform.localScale);
-		Assert.Equal("A", Play.Heard);
+		Assert.Equal("A", Build.Heard);
 		plain.GetComponent<tk2dUIItem>().Release();
 		Assert.Equal(new Vector3(2, 2, 1), plain.transform.localScale);
 	}
@@ -38,7 +38,7 @@ public class SoundTests
 		var source = Play.Get<AudioSource>("sounds");
 		RecordAndPlaySounds.ClipToPlay = (AudioClip)Resources.Load("Success");
 		RecordAndPlaySounds.PlayClip();
-		Assert.Equal(("Success", true), (Play.Heard, source.isPlaying));
+		Assert.Equal(("Success", true), (Build.Heard, source.isPlaying));
 		bool allowed = Application.HasUserAuthorization(UserAuthorization.Microphone);
 		RecordAndPlaySounds.isPlayEnabled = false;
 		RecordAndPlaySounds.StartRecording();
