@@ -74,5 +74,6 @@ public class FindFigure : MonoBehaviour {
 
 	public void setCurrentIndex(int i){
 		currentIndex = i;
+		currentSound = sounds[currentIndex];
 	}
 }

@@ -44,6 +44,7 @@ public class MemoryGameManager : MonoBehaviour {
 			list[i].GetComponent<tk2dSprite>().SetSprite(bgSprite);
 		}
 		if(turnedPiece != null){
+			turnedPiece.GetComponent<FlipWordPiece>().setFlipActive();
 			turnedPiece = null;
 		}
 		blocked = false;

@@ -19,7 +19,7 @@ public class ResetGames1 : MonoBehaviour {
 	private GameObject result;
 	private Draw drawScript;
 
-	private int currentExercice;
+	private int currentExercice = 1;
 
 	private StarsManager starts;
 
@@ -56,8 +56,8 @@ public class ResetGames1 : MonoBehaviour {
 	
 	void Clicked()
 	{
-		// currentExercice starts at 0, so a click before any resetExercices call resets all four
-		// exercises.
+		// currentExercice starts at 1, the exercise the level opens on, so a click before any
+		// resetExercices call resets exercise 1.
 		resetExercices(currentExercice);
 	}
 

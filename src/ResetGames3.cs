@@ -23,7 +23,7 @@ public class ResetGames3 : MonoBehaviour {
 	private GameObject result;
 	private Draw drawScript;
 	
-	private int currentExercice;
+	private int currentExercice = 1;
 
 	private StarsManager starts;
 	
@@ -64,8 +64,8 @@ public class ResetGames3 : MonoBehaviour {
 	
 	void Clicked()
 	{
-		// Uses the last scope passed to resetExercices. It is 0 before any call, so the first
-		// click resets all four.
+		// Uses the last scope passed to resetExercices. It is 1 before any call, so the first
+		// click resets exercise 1, the one the level opens on.
 		resetExercices(currentExercice);
 		
 	}

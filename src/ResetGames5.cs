@@ -26,7 +26,7 @@ public class ResetGames5 : MonoBehaviour {
 	private GameObject result;
 	private Draw drawScript;
 
-	private int currentExercice;
+	private int currentExercice = 1;
 
 	private StarsManager starts;
 
@@ -73,8 +73,8 @@ public class ResetGames5 : MonoBehaviour {
 	
 	void Clicked()
 	{
-		// Uses the last scope passed to resetExercices. Before any call it is 0, which resets all
-		// four.
+		// Uses the last scope passed to resetExercices. Before any call it is 1, which resets
+		// exercise 1, the one the level opens on.
 		resetExercices(currentExercice);
 		
 	}

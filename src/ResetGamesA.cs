@@ -27,7 +27,7 @@ public class ResetGamesA : MonoBehaviour {
 	private GameObject result;
 	private Draw drawScript;
 
-	private int currentExercice;
+	private int currentExercice = 1;
 
 	private StarsManager starts;
 
@@ -73,7 +73,7 @@ public class ResetGamesA : MonoBehaviour {
 
 	void Clicked()
 	{
-		// Uses the last scope passed in. It starts at 0, so the first click resets all four.
+		// Uses the last scope passed in. It starts at 1, so the first click resets exercise 1.
 		resetExercices(currentExercice);
 
 	}

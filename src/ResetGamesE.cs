@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Reset button for one themed set. A click repeats the reset for the exercise last passed to
-/// resetExercices. Before any call, currentExercice is 0, so the first click resets all four.
+/// resetExercices. Before any call, currentExercice is 1, so the first click resets exercise 1.
 /// </summary>
 public class ResetGamesE : MonoBehaviour {
 
@@ -29,7 +29,7 @@ public class ResetGamesE : MonoBehaviour {
 
 	Draw drawScript;
 
-	int currentExercice;
+	int currentExercice = 1;
 
 	StarsManager starts;
 	

@@ -29,7 +29,7 @@ public class ResetGamesI : MonoBehaviour {
 
 	Draw drawScript;
 	
-	int currentExercice;
+	int currentExercice = 1;
 	
 	StarsManager starts;
 	

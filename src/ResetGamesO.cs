@@ -154,7 +154,8 @@ public class ResetGamesO : MonoBehaviour {
 	public void resetExercice3(){
 
 		// Each of the four pieces is shown again and moved back before its shadow is re-armed.
-		// ex3Manager.resetDrops then clears the exercise's drop state.
+		// ex3Manager.resetDrops then clears the exercise's drop state, and drop 5, which has no
+		// piece, is set again.
 		animal1.SetActive (true);
 		animal1.GetComponent<ResetPosition> ().resetPosition ();
 
@@ -180,6 +181,7 @@ public class ResetGamesO : MonoBehaviour {
 		animalShadow4.GetComponent<EqualDrop> ().enableDrop ();
 		
 		ex3Manager.resetDrops ();
+		ex3Manager.setDrop(5, true);
 
 	}
 	

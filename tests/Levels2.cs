@@ -16,7 +16,7 @@ static class Levels2
 	public static void E()
 	{
 		var x = Level("E", typeof(ResetGamesE), 12);
-		x.AddComponent<SelectCorrectManager>();
+		x.AddComponent<SelectCorrectManager>().numberOfFigures = 1;
 		Button("elefanteGrande", x, 0, typeof(SelectCorrect)).Set<SelectCorrect>(s => { s.exercice = "exercice3"; s.isCorrect = true; });
 	}
 
@@ -31,7 +31,7 @@ static class Levels2
 	{
 		string[] p = { "cabecaOvelha", "corpoOvelha", "patasFrenteOvelha", "patasTrasOvelha" };
 		var x = Level("O", typeof(ResetGamesO), 16);
-		Drops(x, "", 0, p);
+		Drops(x, "", 0, p).Set<ManageEqualDrops>(m => m.drop5 = true);
 		for (int i = 0; i < 4; i++) Pair(x, p[i], "sombraPeca" + (i + 1), i + 1, p[i] + "Shadow");
 		var x2 = Ex(x.transform.parent.gameObject, 2);
 		Drops(x2, "Ovelha", 1);

@@ -45,17 +45,17 @@ public class ResetTests
 	}
 
 	[Fact]
-	public void Level3DeletesTheStrokeAndReloadsTheFigure()
+	public void Level3FirstClickDeletesTheStrokeAndReloadsExercise1Figure()
 	{
 		Play.Scene(Levels.L3);
 		const string three = "24 25 26 36 46 45 44 54 55 56 66 76 85 84 83";
 		Build.Trace(three);
 		Assert.Equal(("3Stars", true), (Result.clip, Result.playing));
 		int lines = VectorLine.lines.Count;
-		Reset(1);
+		GameObject.Find("exercices").Click();
 		Assert.Equal((lines - 1, 4, false), (VectorLine.lines.Count, Play.Get<Draw>("tk2dCamera").matrixNumber, Result.playing));
 		Build.Trace(three);
-		Assert.True(Result.playing);
+		Assert.Equal(("3Stars", true), (Result.clip, Result.playing));
 	}
 
 	[Fact]
@@ -97,7 +97,7 @@ public class ResetTests
 	}
 
 	[Fact]
-	public void LevelAShowsAndReloadsTheCards()
+	public void LevelAShowsAndReloadsTheCardsAndAFaceUpOneTakesClicksAgain()
 	{
 		Play.Scene(Levels.A);
 		var cards = Enumerable.Range(1, 8).Select(i => GameObject.Find("card" + i)).OrderBy(c => c.GetComponent<FlipWordPiece>().piece).ToArray();
@@ -106,6 +106,8 @@ public class ResetTests
 		Host.Run(1);
 		cards[0].Click();
 		cards[1].Click();
+		Host.Run(1);
+		cards[4].Click();
 		Host.Run(1);
 		Reset(4);
 		Assert.All(cards, c => Assert.Equal((true, "back"), (c.activeSelf, c.GetComponent<tk2dSprite>().spriteName)));

@@ -51,6 +51,19 @@ public class ResetTests2
 	}
 
 	[Fact]
+	public void LSButtonMidRoundStartsTheRoundAgain()
+	{
+		Play.Scene(Scenes.LS);
+		Arrow("Right");
+		var sounds = Play.Get<FindFigure>("exercice2").sounds;
+		In("exercice2", sounds[0]).Click();
+		In("exercice2", sounds[1]).Click();
+		GameObject.Find("exercices").Click();
+		foreach (var s in sounds) In("exercice2", s).Click();
+		Assert.Equal(("Success", "3Stars"), (Build.Heard, Result.clip));
+	}
+
+	[Fact]
 	public void NSFirstClickResetsAllFourSoPicksAndDropsCountAgain()
 	{
 		Play.Scene(Levels2.NS);
@@ -118,7 +131,7 @@ public class ResetTests2
 	}
 
 	[Fact]
-	public void OResetsEachDropExerciseOnItsOwn()
+	public void OResetsEachDropExerciseOnItsOwnAndExercise3EndsAfterTheArrows()
 	{
 		Play.Scene(Levels2.O);
 		var ex3 = In("exercice3", "droppableZone").GetComponent<ManageEqualDrops>();
@@ -134,11 +147,16 @@ public class ResetTests2
 		Assert.Null(GameObject.Find("cabecaOvelha"));
 		Drag("Ovelha", "ovelhaSombra");
 		Assert.True(Result.playing);
-		reset.resetExercices(3);
-		Assert.False(ex3.drop1);
+		Arrow("Right");
+		Arrow("Right");
+		Assert.False(ex3.drop1 || Result.playing);
 		Assert.Equal("cabecaOvelhaShadow", Sprite("sombraPeca1"));
 		Drag("cabecaOvelha", "sombraPeca1");
 		Assert.True(ex3.drop1);
+		Drag("corpoOvelha", "sombraPeca2");
+		Drag("patasFrenteOvelha", "sombraPeca3");
+		Drag("patasTrasOvelha", "sombraPeca4");
+		Assert.True(Result.playing);
 	}
 
 	[Fact]
