@@ -18,14 +18,12 @@ ls.SendMessage("OnMouseEnter");
 Host.Run(0.2f);
 ls.SendMessage("OnMouseExit");
 Host.Run(0.2f);
-Step("A tap on LS slides the carousel to it; a still tap on it dispatches it; a drag does nothing");
+Step("A tap on LS slides the carousel to it; a drag on it does nothing");
 Tap(ls, new Vector2(600, 400));
 Host.Run(0.4f);
-Tap(ls, new Vector2(500, 400));
 Tap(ls, new Vector2(580, 400));
-Step("Its button opens the LS level");
-ls.Click();
-Host.Frame();
+Step("A still tap on LS opens the LS level");
+Tap(ls, new Vector2(500, 400));
 
 Step("Exercise 1: BlockA dragged onto its shadow, then BlockE onto the I shadow");
 Build.Drag(GameObject.Find("BlockA"), GameObject.Find("blockAShadow"));

@@ -1,5 +1,6 @@
 // Stand-in for the Level Menu 2D Asset Store package: a carousel of level items that slides over
-// frames from one item to another and raises an event when an item is clicked. Not the package.
+// frames from one item to another and clicks an item's button when its click is dispatched. Not
+// the package.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -14,8 +15,6 @@ public class LevelMenu2D : MonoBehaviour
 	public GameObject nextButtonObject, backButtonObject;
 	/// <summary>Seconds a slide from one item to the next takes.</summary>
 	public float slideTime = 0.3f;
-	/// <summary>Raised with the item's index and object.</summary>
-	public event Action<int, GameObject> onItemClicked;
 	public int CurrentItem { get; private set; }
 	public bool isMoving { get; private set; }
 	int target;
@@ -37,10 +36,11 @@ public class LevelMenu2D : MonoBehaviour
 		elapsed = 0;
 	}
 
+	/// <summary>The item is clicked: its tk2dUIItem click, as the host's click.</summary>
 	public void dispatchCurrentItemClick(int index, GameObject item)
 	{
 		Host.Log("menu item " + index + " clicked: " + item.name);
-		onItemClicked?.Invoke(index, item);
+		item.GetComponent<tk2dUIItem>().Click();
 	}
 
 	void Update()

@@ -78,28 +78,21 @@ public class MenuTests
 	[Fact]
 	public void CarouselStepsSlidesAndOpensOnStillTaps()
 	{
-		var log = new List<string>();
-		Host.Log = log.Add;
 		Play.Scene(Scenes.Menu, "SceneMenu");
+		Scene("3", () => { });
+		Scene("5", () => { });
 		var menu = LevelMenu2D.I;
-		Tap("1", 0);
 		Tap("1", 30);
 		Tap("3", 0);
 		Tap("3", 0);
 		Tap("Next", 0);
 		Host.Run(0.3f);
 		Assert.Equal(2, menu.CurrentItem);
-		Tap("3", 0);
 		Tap("Next", 30);
 		Host.Run(0.3f);
 		Assert.Equal(3, menu.CurrentItem);
 		Tap("Back", 0);
 		Host.Run(0.3f);
-		Assert.Equal(2, menu.CurrentItem);
-		menu.isBounded = true;
-		Tap("5", 0);
-		Tap("5", 1);
-		Assert.Equal(new[] { "menu item 0 clicked: 1", "menu item 2 clicked: 3", "menu item 4 clicked: 5" }, log.Where(l => l.Contains("clicked")));
 		Assert.Equal(2, menu.CurrentItem);
 		var item = GameObject.Find("2");
 		item.SendMessage("OnMouseEnter");
@@ -110,5 +103,14 @@ public class MenuTests
 		item.SendMessage("OnMouseExit");
 		Host.Run(0.2f);
 		Assert.Equal(Color.white, item.GetComponent<tk2dSprite>().color);
+		Assert.Equal("SceneMenu", Application.loadedLevelName);
+		Tap("3", 0);
+		Assert.Equal("3", Application.loadedLevelName);
+		Application.LoadLevel("SceneMenu");
+		LevelMenu2D.I.isBounded = true;
+		Tap("5", 1);
+		Assert.Equal("SceneMenu", Application.loadedLevelName);
+		Tap("5", 0);
+		Assert.Equal("5", Application.loadedLevelName);
 	}
 }
