@@ -438,7 +438,7 @@ public class Draw : MonoBehaviour {
 		matrixOfCurrentScene[7, 8] = 1;
 		matrixTotalHits1Stars = 30;
 		matrixTotalHits2Stars = 33;
-		matrixTotalHits3Stars = 36;
+		matrixTotalHits3Stars = 34;
 	}
 
 	void initMatrix6 () {

@@ -36,11 +36,12 @@ public class LevelMenu2D : MonoBehaviour
 		elapsed = 0;
 	}
 
-	/// <summary>The item is clicked: its tk2dUIItem click, as the host's click.</summary>
+	/// <summary>The item is clicked: its tk2dUIItem click, as the host's click, where it has one.</summary>
 	public void dispatchCurrentItemClick(int index, GameObject item)
 	{
 		Host.Log("menu item " + index + " clicked: " + item.name);
-		item.GetComponent<tk2dUIItem>().Click();
+		var button = item.GetComponent<tk2dUIItem>();
+		if (button != null) button.Click();
 	}
 
 	void Update()

@@ -59,8 +59,11 @@ public class DrawTests
 	}
 
 	[Fact]
-	public void Figures11And19ReachThreeStarsAnd18NeedsAHit()
+	public void Figures5And11And19ReachThreeStarsAnd18NeedsAHit()
 	{
+		Figure(5);
+		Trace("14 15 16 17 18 28 24 23 22 21 31 33 34 38 47 46 45 44 41 51 53 54 55 56 57 58 68 64 62 74 75 76 77 78");
+		Assert.Equal("3Stars", Stars);
 		Figure(11);
 		Trace("11 12 13 14 15 16 27 25 24 23 33 34 35 36 37 38 48 47 42 41 51 52 57 58 68 66 63 62 61 71 72 74 75 76 77 86 85 84 83 82");
 		Assert.Equal("3Stars", Stars);

@@ -108,6 +108,7 @@ public class MenuTests
 		Assert.Equal("3", Application.loadedLevelName);
 		Application.LoadLevel("SceneMenu");
 		LevelMenu2D.I.isBounded = true;
+		Tap("Next", 0);
 		Tap("5", 1);
 		Assert.Equal("SceneMenu", Application.loadedLevelName);
 		Tap("5", 0);
