@@ -63,9 +63,9 @@ public class DrawMouse : MonoBehaviour {
 						}
 				} 
 
-				// Only the first touch is read. This path runs in the same frame as the mouse
-				// checks above.
-				if (Input.touchCount > 0) {
+				// Only the first touch is read. This path runs only when no mouse button is down,
+				// so a touch that the engine also reports as the mouse makes one line, not two.
+				else if (Input.touchCount > 0) {
 						touch = Input.GetTouch (0);
 						if (touch.phase == TouchPhase.Began) {
 								VectorLine newLine = new VectorLine ("DrawnLine", new List<Vector2> (), null, lineWidth, LineType.Continuous, Joins.Weld);

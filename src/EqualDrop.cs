@@ -26,7 +26,7 @@ public class EqualDrop : MonoBehaviour {
 
 	/// <summary>
 	/// Only the first collider to enter is kept, and only while the zone is empty and enabled.
-	/// Later overlaps are ignored until an exit or a clear.
+	/// Later overlaps are ignored until that object exits or a clear.
 	/// </summary>
 	void OnTriggerEnter(Collider col){
 		if(!droppable && dropEnabled){
@@ -35,10 +35,10 @@ public class EqualDrop : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Any exit clears the stored object, even if a different collider leaves.
+	/// Only the stored object's own exit clears it; a different collider leaving keeps it.
 	/// </summary>
 	void OnTriggerExit(Collider col) {
-    	droppable = null;
+    	if(col.gameObject == droppable) droppable = null;
 	}
 
 	public void clearDroppable(){

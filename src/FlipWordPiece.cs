@@ -55,6 +55,7 @@ public class FlipWordPiece : MonoBehaviour {
 			}else{
 				originalSprite.transform.localScale = new Vector3(originalSprite.transform.localScale.x + 0.1f, originalSprite.transform.localScale.y, originalSprite.transform.localScale.z);
 				if(this.gameObject.GetComponent<tk2dSprite>().transform.localScale.x >= xScale){
+					originalSprite.transform.localScale = new Vector3(xScale, originalSprite.transform.localScale.y, originalSprite.transform.localScale.z);
 					flipping = false;
 				}
 			}

@@ -52,6 +52,7 @@ public class RecordAndPlaySounds : MonoBehaviour
     // Use this for initialization
     void Awake()
     {
+        _instance = this;
         //Initially enable the record button
         isRecordEnabled = true;
         //Get and store the audio component of this object

@@ -47,8 +47,8 @@ public class ResetGames1 : MonoBehaviour {
 		ex4Manager = GameObject.Find("exercise4").GetComponent<SelectCorrectManager>();
 		ex4Shuffle = GameObject.Find("ToShuffle").GetComponent<ReArrange>();
 		drawScript = GameObject.Find("tk2dCamera").GetComponent<Draw> ();
-		drawScript.setColor(new Color(0.937f, 0.674f, 0.294f, 1.0f));
 		drawScript.setColor(Color.blue);
+		drawScript.setColor(new Color(0.937f, 0.674f, 0.294f, 1.0f));
 
 		result = GameObject.Find("Result");
 		starts = GameObject.Find("exercices").GetComponent<StarsManager>();
