@@ -21,7 +21,7 @@ public class Draw : MonoBehaviour {
 	private Touch touch;
 	private Rect[ , ] hitMatrix = new Rect[10 , 10];
 	private Rect gameArea;
-	private float widthOfSMatrixSquare;
+	private float widthOfMatrixSquare;
 	private float heightOfMatrixSquare;
 	public int matrixNumber;
 	/// <summary>
@@ -47,7 +47,7 @@ public class Draw : MonoBehaviour {
 		// The 10 by 10 cells tile gameArea exactly, so a point inside any cell is also inside
 		// gameArea. On a 1000-pixel-wide screen the area starts at x 50 and cells are 90 wide.
 		// Screen size is read only here, so the grid is not rebuilt if the screen changes.
-		widthOfSMatrixSquare = Screen.width*0.9f / 10;
+		widthOfMatrixSquare = Screen.width*0.9f / 10;
 		heightOfMatrixSquare = Screen.height*0.65f / 10;
 
 		float currentWidth = Screen.width*0.05f;
@@ -59,8 +59,8 @@ public class Draw : MonoBehaviour {
 		for(int i = 0; i < 10; ++i){
 			for(int j = 0; j < 10; ++j){
 				//de fiecare data temporarrily asignez currenthit rectangle
-				hitMatrix[i,j] = new Rect(currentWidth,currentHeight, widthOfSMatrixSquare, heightOfMatrixSquare);
-				currentWidth += widthOfSMatrixSquare;
+				hitMatrix[i,j] = new Rect(currentWidth,currentHeight, widthOfMatrixSquare, heightOfMatrixSquare);
+				currentWidth += widthOfMatrixSquare;
 			}
 			currentWidth = Screen.width*0.05f;
 			currentHeight -= heightOfMatrixSquare;
