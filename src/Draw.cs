@@ -154,8 +154,7 @@ public class Draw : MonoBehaviour {
 	}
 
 	private void checkMatrix (Vector3 pos) {
-		int[] pozMatrix = new int[2];
-		pozMatrix = squareHit (pos);
+		int[] pozMatrix = squareHit (pos);
 		// squareHit returns row 11 when no cell matches, and that row must be tested before
 		// indexing because it is out of range for the 10 by 10 array. Clearing the cell to 0 makes
 		// each target count at most once per figure, however often the stroke passes over it.
